@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="ValidateCode.ashx.cs" Class="ValidateCode" %>
