@@ -11,9 +11,9 @@
 <asp:HiddenField ID="hfType" runat="server" />
 <p>用户名 <asp:TextBox ID="txtUserName" runat="server" /></p>
 <p>密码 <asp:TextBox ID="txtPassword" runat="server" TextMode="Password" /></p>
-<p>验证码 <asp:TextBox ID="txtValidateCode" runat="server" /> <img src="ValidateCode.ashx" /></p>
-<asp:Button ID="btnLogin" runat="server" Text="登录" OnClick="btnLogin_Click" />
 <asp:UpdatePanel ID="uppMsg" runat="server"><ContentTemplate>
+<p>验证码 <asp:TextBox ID="txtValidateCode" runat="server" /> <img src="ValidateCode.ashx?<%= DateTime.Now.Ticks %>" /></p>
+<asp:Button ID="btnLogin" runat="server" Text="登录" OnClick="btnLogin_Click" />
 <asp:Panel ID="pMsg" runat="server"><asp:Label ID="lblType" runat="server" /> <asp:Label ID="lblMsg" runat="server" /></asp:Panel>
 </ContentTemplate></asp:UpdatePanel>
 </form>

@@ -34,13 +34,14 @@ public partial class Login : System.Web.UI.Page
             this.lblMsg.Text = "请输入验证码!";
             return;
         }
-        else if (!this.txtValidateCode.Text.Equals(Session["vcode"].ToString()))
+        else if (!this.txtValidateCode.Text.Equals(Session["vcode"]))
         {
             this.pMsg.BackColor = System.Drawing.Color.FromArgb(243, 156, 18);
             this.lblType.Text = "出错了!";
             this.lblMsg.Text = "验证码输入有误!";
             return;
         }
+        Session.Remove("vcode");
         switch (this.hfType.Value.ToString())
         {
             case "0":

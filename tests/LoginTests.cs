@@ -57,6 +57,8 @@ public class LoginTests : Login
         Assert.Equal(role, this.Session["type"]);
         Assert.Equal(role, this.Session["user"]);
         Assert.Equal("/Default.aspx", HttpContext.Current.Response.RedirectLocation);
+        this.btnLogin_Click(this, EventArgs.Empty);
+        Assert.Equal("验证码输入有误!", this.lblMsg.Text);
     }
 
     [Theory]
