@@ -42,7 +42,7 @@ public partial class Login : System.Web.UI.Page
             return;
         }
         Session.Remove("vcode");
-        switch (this.hfType.Value.ToString())
+        switch (this.hfType.Value)
         {
             case "0":
                 {
